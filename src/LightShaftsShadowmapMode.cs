@@ -1,0 +1,8 @@
+/// <summary>
+/// Explicit values keep saved settings stable if members are reordered.
+/// </summary>
+public enum LightShaftsShadowmapMode
+{
+	Dynamic = 0,
+	Static = 1
+}
