@@ -191,7 +191,7 @@ public class DestroyObstacles : MonoBehaviour {
 
 	IEnumerator Fin(){ //la coroutine de fin
 		// Input is disabled first so the ball can't be steered during the finish sequence.
-		gameObject.GetComponent<BallUserControl>().enabled = false; // on desactive la possibilité de bouger la boule
+		gameObject.GetComponent<Movement>().enabled = false; // on desactive la possibilité de bouger la boule
 		TimerScript.jeuFini = true; // on met à jour l'instance persistante de fin du jeu
 		audio.PlayOneShot(winSound); // on joue le son de fin de niveau
 
