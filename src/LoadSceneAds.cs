@@ -8,5 +8,6 @@ public class LoadSceneAds : MonoBehaviour {
 		// Shows an interstitial from the cache filled at Start by ActiveAdb or Adds.
 		AdBuddizBinding.ShowAd();
 		print ("ok2");
+		Application.LoadLevel(scene); // on charge la scène
 	}
 }
