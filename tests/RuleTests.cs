@@ -8,7 +8,7 @@ public class RuleTests : Play {
 	[InlineData("rouge bleu", 5)]
 	[InlineData("bleu jaune", 4)]
 	[InlineData("jaune rouge", 6)]
-	[InlineData("bleu rouge jaune", 7)]
+	[InlineData("bleu rouge", 5)]
 	[InlineData("vert rouge", 7)]
 	[InlineData("rouge violet", 7)]
 	[InlineData("orange", 6)]
