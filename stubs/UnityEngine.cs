@@ -25,7 +25,7 @@ namespace UnityEngine {
 			var source = (GameObject)original;
 			var copy = new GameObject(source.name + "(Clone)") { tag = source.tag };
 			copy.SetActive(false);
-			foreach (var c in source.components.Skip(1)) copy.Add(c.Clone());
+			foreach (var c in source.components.Skip(1)) copy.Add((Component)c.MemberwiseClone());
 			copy.transform.position = position;
 			copy.transform.rotation = rotation;
 			copy.SetActive(source.activeSelf);
@@ -36,6 +36,7 @@ namespace UnityEngine {
 			(target as GameObject ?? ((Component)target).gameObject).kept = true;
 		}
 
+		// host: the active objects, or the components of that type on them
 		public static T[] FindObjectsOfType<T>() where T : Object {
 			var found = new List<T>();
 			foreach (var g in GameObject.all.Where(g => g.activeInHierarchy)) {
@@ -115,7 +116,7 @@ namespace UnityEngine {
 	public class Component : Object {
 		public GameObject gameObject { get; internal set; }
 		public Transform transform { get { return gameObject.transform; } }
-		public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
+		public string tag { get { return gameObject.tag; } }
 		public Renderer renderer { get { return GetComponent<Renderer>(); } }
 		public AudioSource audio { get { return GetComponent<AudioSource>(); } }
 		public GUIText guiText { get { return GetComponent<GUIText>(); } }
@@ -124,10 +125,6 @@ namespace UnityEngine {
 
 		public T GetComponent<T>() where T : class {
 			return gameObject.GetComponent<T>();
-		}
-
-		internal virtual Component Clone() {
-			return (Component)MemberwiseClone();
 		}
 	}
 
@@ -159,12 +156,6 @@ namespace UnityEngine {
 			if (awake) return;
 			awake = true;
 			Call("Awake");
-		}
-
-		internal override Component Clone() {
-			var copy = (MonoBehaviour)base.Clone();
-			copy.awake = copy.started = false;
-			return copy;
 		}
 
 		// An exception in a script is printed and the frame goes on, as in the engine.
@@ -255,12 +246,6 @@ namespace UnityEngine {
 	public class Renderer : Component {
 		public Material material = new Material();
 		public bool enabled = true;
-
-		internal override Component Clone() {
-			var copy = (Renderer)base.Clone();
-			copy.material = new Material { color = material.color, mainTextureOffset = material.mainTextureOffset };
-			return copy;
-		}
 	}
 
 	public class Material {
@@ -599,6 +584,7 @@ namespace UnityEngine {
 		static System.Random numbers = new System.Random();
 		static int current;
 
+		// host: restarts the sequence from that seed
 		public static int seed {
 			get { return current; }
 			set { current = value; numbers = new System.Random(value); }
