@@ -33,8 +33,7 @@ public class Game {
 		var words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
 		if (words.Length == 0) return;
 		string arg = words.Length > 1 ? words[1] : "";
-		float number = 0;
-		bool numbered = float.TryParse(words[words.Length - 1], NumberStyles.Float, CultureInfo.InvariantCulture, out number);
+		bool numbered = float.TryParse(words[words.Length - 1], NumberStyles.Float, CultureInfo.InvariantCulture, out float number);
 		GameObject target = GameObject.Find(arg) ?? GameObject.FindGameObjectWithTag(arg);
 		GameObject ball = GameObject.FindGameObjectWithTag("Player");
 		switch (words[0]) {
