@@ -140,6 +140,7 @@ public static class Scenes {
 		Put("toMenu").AddComponent<LoadMenu>();
 
 		Put("fallingPlatform", "FallingPlatform").AddComponent<Animator>();
+		Put("fallingPlatform2", "FallingPlatform", x: 5).AddComponent<Animator>();
 		Put("redWall", "RequiredRed");
 		Put("teleport", "teleport1");
 		ball.AddComponent<FallingPlatforms>().teleport1 = Put("teleportTarget", x: 40, z: -10);

@@ -24,7 +24,7 @@ public class FallingPlatforms : MonoBehaviour {
 		if(obj.transform.tag == "FallingPlatform"){//si la collision est related au tag de la platefrome on active l'anim et on la détruit
 			anim = obj.transform.GetComponent<Animator>();
 			if(anim != null){
-				StartCoroutine(DestroyMe(obj.gameObject));
+				StartCoroutine(DestroyMe(obj.gameObject, anim));
 			}
 		}
 
@@ -49,7 +49,7 @@ public class FallingPlatforms : MonoBehaviour {
 	/// <summary>
 	/// Waits 0.5 s, sets canFall, then destroys the platform 1.2 s later, 1.7 s after contact.
 	/// </summary>
-	IEnumerator DestroyMe(GameObject obj){
+	IEnumerator DestroyMe(GameObject obj, Animator anim){
 		if(anim != null){
 
 			yield return new WaitForSeconds(0.5f);

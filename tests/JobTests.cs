@@ -173,7 +173,7 @@ public class JobTests : Play {
 		Do("click lvl1", "hit fallingPlatform");
 		var animator = Find("fallingPlatform").GetComponent<Animator>();
 		Assert.False(animator.GetBool("canFall"));
-		Do("wait 0.5");
+		Do("wait 0.2", "hit fallingPlatform2", "wait 0.3");
 		Assert.True(animator.GetBool("canFall"));
 		Do("wait 1.2");
 		Assert.Null(Find("fallingPlatform"));
