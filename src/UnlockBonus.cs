@@ -21,6 +21,7 @@ public class UnlockBonus : MonoBehaviour {
 
 		if(godMode==true){
 			Application.LoadLevel(lvl);
+			return;
 		}
 
 		// Costs 100 crystals, saved before loading; the level's key is set to 1.
