@@ -8,7 +8,7 @@ public class SendMail : MonoBehaviour {
 		string subject = "My Subject";
 		string body = "My Body";
 		// Hands a mailto link to the platform, which opens the default mail client.
-		Application.OpenURL("mailto:" + email + "?subject=" + subject + "&body=" + body);
+		Application.OpenURL("mailto:" + email + "?subject=" + System.Uri.EscapeDataString(subject) + "&body=" + System.Uri.EscapeDataString(body));
 
 	}
 	

@@ -209,7 +209,7 @@ public class JobTests : Play {
 	[Fact]
 	public void J17_LinksOpenOutsideTheGameAndQuitEndsIt() {
 		Assert.Contains("OpenURL http://www.example.com", Do("click site"));
-		Assert.Contains("OpenURL mailto:game.contact@mail.example?subject=My Subject&body=My Body", Do("click mail"));
+		Assert.Contains("OpenURL mailto:game.contact@mail.example?subject=My%20Subject&body=My%20Body", Do("click mail"));
 		Do("click quit");
 		Assert.True(Application.hasQuit);
 	}
