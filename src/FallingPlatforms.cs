@@ -3,7 +3,6 @@ using System.Collections;
 
 public class FallingPlatforms : MonoBehaviour {
 	
-	private Animator anim;
 	public bool canFall;
 	
 	public GameObject teleport1;
@@ -22,7 +21,7 @@ public class FallingPlatforms : MonoBehaviour {
 	void OnCollisionEnter(Collision obj){
 		
 		if(obj.transform.tag == "FallingPlatform"){//si la collision est related au tag de la platefrome on active l'anim et on la détruit
-			anim = obj.transform.GetComponent<Animator>();
+			Animator anim = obj.transform.GetComponent<Animator>();
 			if(anim != null){
 				StartCoroutine(DestroyMe(obj.gameObject, anim));
 			}
